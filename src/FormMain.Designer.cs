@@ -30,6 +30,9 @@ namespace CalvaBex
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormMain));
+            Telerik.WinControls.UI.GridViewCheckBoxColumn gridViewCheckBoxColumn1 = new Telerik.WinControls.UI.GridViewCheckBoxColumn();
+            Telerik.WinControls.UI.GridViewComboBoxColumn gridViewComboBoxColumn1 = new Telerik.WinControls.UI.GridViewComboBoxColumn();
+            Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn1 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
             this.imageListStatus = new System.Windows.Forms.ImageList(this.components);
             this.pictureBoxDBStatus = new System.Windows.Forms.PictureBox();
             this.textBoxClock = new System.Windows.Forms.TextBox();
@@ -46,6 +49,7 @@ namespace CalvaBex
             this.bgWorkerLoading = new System.ComponentModel.BackgroundWorker();
             this.imageListControls = new System.Windows.Forms.ImageList(this.components);
             this.tabPageSetup = new Telerik.WinControls.UI.RadPageViewPage();
+            this.tabPageDatabase = new Telerik.WinControls.UI.RadPageViewPage();
             this.label1 = new System.Windows.Forms.Label();
             this.radGroupBox3 = new Telerik.WinControls.UI.RadGroupBox();
             this.textBoxFlowURL = new System.Windows.Forms.TextBox();
@@ -82,6 +86,7 @@ namespace CalvaBex
             this.radGroupBox2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.radButtonPlayPause)).BeginInit();
             this.tabPageSetup.SuspendLayout();
+            this.tabPageDatabase.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.radGroupBox3)).BeginInit();
             this.radGroupBox3.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.radButtonGetDBInfo)).BeginInit();
@@ -145,6 +150,7 @@ namespace CalvaBex
             this.tabControl.Alignment = System.Drawing.ContentAlignment.TopLeft;
             this.tabControl.Controls.Add(this.tabPageRun);
             this.tabControl.Controls.Add(this.tabPageSetup);
+            this.tabControl.Controls.Add(this.tabPageDatabase);
             this.tabControl.Controls.Add(this.tabPageFeeds);
             this.tabControl.ItemSize = new System.Drawing.SizeF(48F, 24F);
             this.tabControl.Location = new System.Drawing.Point(12, 12);
@@ -154,6 +160,7 @@ namespace CalvaBex
             this.tabControl.TabIndex = 51;
             this.tabControl.Text = "radPageView1";
             this.tabControl.ThemeName = "Aqua";
+            this.tabControl.SelectedPageChanged += new System.EventHandler(this.tabControl_SelectedPageChanged);
             ((Telerik.WinControls.UI.RadPageViewStripElement)(this.tabControl.GetChildAt(0))).Alignment = System.Drawing.ContentAlignment.TopLeft;
             ((Telerik.WinControls.Primitives.FillPrimitive)(this.tabControl.GetChildAt(0).GetChildAt(1))).BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
             ((Telerik.WinControls.Primitives.FillPrimitive)(this.tabControl.GetChildAt(0).GetChildAt(1))).GradientAngle = 0F;
@@ -238,7 +245,7 @@ namespace CalvaBex
             // 
             // timerDatafeed
             // 
-            this.timerDatafeed.Interval = 500;
+            this.timerDatafeed.Interval = 1000;
             this.timerDatafeed.Tick += new System.EventHandler(this.timerDatafeed_Tick);
             // 
             // bgWorkerDatafeed
@@ -265,7 +272,6 @@ namespace CalvaBex
             // tabPageSetup
             // 
             this.tabPageSetup.Controls.Add(this.label1);
-            this.tabPageSetup.Controls.Add(this.radGroupBox3);
             this.tabPageSetup.Controls.Add(this.radGroupBox5);
             this.tabPageSetup.ItemSize = new System.Drawing.SizeF(44F, 22F);
             this.tabPageSetup.Location = new System.Drawing.Point(10, 25);
@@ -273,6 +279,15 @@ namespace CalvaBex
             this.tabPageSetup.Size = new System.Drawing.Size(615, 180);
             this.tabPageSetup.Text = "Setup";
             this.tabPageSetup.Click += new System.EventHandler(this.tabPageSetup_Click);
+            // 
+            // tabPageDatabase
+            // 
+            this.tabPageDatabase.Controls.Add(this.radGroupBox3);
+            this.tabPageDatabase.ItemSize = new System.Drawing.SizeF(64F, 22F);
+            this.tabPageDatabase.Location = new System.Drawing.Point(10, 25);
+            this.tabPageDatabase.Name = "tabPageDatabase";
+            this.tabPageDatabase.Size = new System.Drawing.Size(615, 180);
+            this.tabPageDatabase.Text = "Database";
             // 
             // label1
             // 
@@ -562,6 +577,20 @@ namespace CalvaBex
             this.radGridViewFeeds.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.radGridViewFeeds.Location = new System.Drawing.Point(8, 8);
             this.radGridViewFeeds.MasterTemplate.AllowAddNewRow = false;
+            gridViewCheckBoxColumn1.HeaderText = "Enabled";
+            gridViewCheckBoxColumn1.Name = "columnEnabled";
+            gridViewCheckBoxColumn1.Width = 60;
+            gridViewComboBoxColumn1.DisplayMember = "Name";
+            gridViewComboBoxColumn1.HeaderText = "Channel";
+            gridViewComboBoxColumn1.Name = "columnChannel";
+            gridViewComboBoxColumn1.ValueMember = "Name";
+            gridViewComboBoxColumn1.Width = 130;
+            gridViewTextBoxColumn1.HeaderText = "URL";
+            gridViewTextBoxColumn1.Name = "columnURL";
+            gridViewTextBoxColumn1.Width = 220;
+            this.radGridViewFeeds.MasterTemplate.Columns.Add(gridViewCheckBoxColumn1);
+            this.radGridViewFeeds.MasterTemplate.Columns.Add(gridViewComboBoxColumn1);
+            this.radGridViewFeeds.MasterTemplate.Columns.Add(gridViewTextBoxColumn1);
             this.radGridViewFeeds.MasterTemplate.AllowDrag = false;
             this.radGridViewFeeds.MasterTemplate.AutoExpandGroups = true;
             this.radGridViewFeeds.MasterTemplate.EnableFiltering = true;
@@ -656,6 +685,7 @@ namespace CalvaBex
             ((System.ComponentModel.ISupportInitialize)(this.radButtonPlayPause)).EndInit();
             this.tabPageSetup.ResumeLayout(false);
             this.tabPageSetup.PerformLayout();
+            this.tabPageDatabase.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.radGroupBox3)).EndInit();
             this.radGroupBox3.ResumeLayout(false);
             this.radGroupBox3.PerformLayout();
@@ -713,6 +743,7 @@ namespace CalvaBex
         private Telerik.WinControls.UI.RadPageView tabControl;
         private Telerik.WinControls.UI.RadPageViewPage tabPageRun;
         private Telerik.WinControls.UI.RadPageViewPage tabPageSetup;
+        private Telerik.WinControls.UI.RadPageViewPage tabPageDatabase;
         private Telerik.WinControls.UI.RadPageViewPage tabPageFeeds;
         private Telerik.WinControls.UI.RadGroupBox radGroupBox3;
         private Telerik.WinControls.UI.RadGroupBox radGroupBox5;

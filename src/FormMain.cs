@@ -538,7 +538,7 @@ namespace CalvaBex
         {
             textBoxStatus.Text = DateTime.Now.ToLongTimeString() + "  " + m_errMsg;
 
-            if(m_errMsg == "Schedules Read successfully.")
+            if(m_errMsg == "Feeds read successfully.")
             {
                 // Only Log good results the rest are logged for troubleshooting
                 ErrorLog.Log(MyInstance.InstanceName +  ": "  +m_errMsg);
@@ -1118,7 +1118,6 @@ namespace CalvaBex
             {
                 if (DBConnectGUI())
                 {
-                    MySqlDataReader dbReader = null;
                     try
                     {
                         channelList.Clear();
@@ -1142,8 +1141,7 @@ namespace CalvaBex
                             ErrorLog.Log(MyInstance.InstanceName +  ": "  +ex2.Message);
                         }
 
-                        dbReader.Close();
-                        DBDisconnect();
+                        DBDisconnectGUI();
                     }
                     catch
                     {
@@ -1280,7 +1278,7 @@ namespace CalvaBex
 
         private void ToggleEnabledStatus(bool ok)
         {
-            MyInstance.Enabled = ok;
+            MyInstance.Enabled = enabled = ok;
             if (ok)
             {
                 radButtonPlayPause.ImageIndex = 3;

@@ -1,0 +1,66 @@
+-- The tables that the reader reads and writes, for MariaDB (InnoDB).
+CREATE TABLE IF NOT EXISTS sr_users_hub (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  hub_name VARCHAR(100) NOT NULL
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS channel (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(100),
+  hubID INT NULL,
+  deleted TINYINT NOT NULL DEFAULT 0
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS source (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(100) NOT NULL,
+  shortName VARCHAR(50),
+  type VARCHAR(20) NOT NULL,
+  url VARCHAR(255),
+  description VARCHAR(255)
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS program (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  name VARCHAR(255) NOT NULL,
+  nameShort VARCHAR(32),
+  duration INT NOT NULL DEFAULT 0,
+  hubID INT NULL,
+  sourceID INT NOT NULL,
+  series TINYINT NOT NULL DEFAULT 0
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS program_episode (
+  ID INT AUTO_INCREMENT PRIMARY KEY,
+  programID INT NOT NULL,
+  seasonNumber INT,
+  name TEXT,
+  number INT
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS program_schedule_master (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  channelID INT NOT NULL,
+  programID INT NOT NULL,
+  start DATETIME NOT NULL,
+  end DATETIME NOT NULL,
+  episodeID INT
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS program_schedule (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  channelID INT NOT NULL,
+  start DATETIME NOT NULL,
+  end DATETIME NOT NULL,
+  programID INT NOT NULL,
+  msid INT,
+  episodeID INT
+) ENGINE=InnoDB;
+
+CREATE TABLE IF NOT EXISTS agent_status (
+  module VARCHAR(50) PRIMARY KEY,
+  running TINYINT NOT NULL,
+  status VARCHAR(1000),
+  minutesToNext INT,
+  updated DATETIME NOT NULL
+) ENGINE=InnoDB;
