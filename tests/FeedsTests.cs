@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace CalvaBex.Tests
+{
+    public class FeedsTests : FormTest
+    {
+        static readonly Channel News = new Channel { ID = 1, Name = "News 14", HubID = 1, ContentGroup = "North" };
+
+        FormMain OpenFeedsPage(params string[] urls)
+        {
+            MultiInstance instance = Db.Instance();
+            foreach (string url in urls)
+                instance.ScheduleList.Add(new ScheduleInfo(true, News, url));
+            FormMain form = Open(instance);
+            RadPageView pages = form.F<RadPageView>("tabControl");
+            pages.SelectedPage = form.F<RadPageViewPage>("tabPageFeeds");
+            return form;
+        }
+
+        [Fact]
+        public void OpeningTheFeedsPageListsTheActiveChannelsAndClosesItsConnection()
+        {
+            FormMain form = OpenFeedsPage();
+            var column = (GridViewComboBoxColumn)form.F<RadGridView>("radGridViewFeeds").Columns[1];
+            Assert.Equal(new[] { "News 14", "Sports", "Global One" }, ((Channels)column.DataSource).Select(c => c.Name));
+            Assert.Equal("Global", ((Channels)column.DataSource)[2].ContentGroup);
+            Assert.Equal(System.Data.ConnectionState.Closed, form.F<MySqlConnection>("m_dbConnGUI").State);
+        }
+
+        [Fact]
+        public void AddingAFeedNeedsAChannelAndAUrl()
+        {
+            FormMain form = OpenFeedsPage();
+            Form shown = null;
+            Answering(() => Click(form, "btnAddTvListingFeed"),
+                Press("OK"),
+                dialog => { shown = dialog; dialog.F<TextBox>("textBoxURL").Text = " http://127.0.0.1:1/sports.xml "; },
+                Press("OK"),
+                dialog => { Assert.Same(shown, dialog); dialog.F<ComboBox>("comboBoxChannel").SelectedIndex = 1; },
+                Press("OK"));
+
+            RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
+            Assert.Equal(new object[] { true, "Sports", "http://127.0.0.1:1/sports.xml" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+            ScheduleInfo saved = Saved("Test").ScheduleList.Single();
+            Assert.Equal(2, saved.Channel.ID);
+            Assert.Equal("http://127.0.0.1:1/sports.xml", saved.Url);
+
+            Answering(() => Click(form, "btnAddTvListingFeed"), dialog => dialog.F<ComboBox>("comboBoxChannel").SelectedIndex = 0, Press("Cancel"));
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Single(form.GetInstance().ScheduleList);
+        }
+
+        [Fact]
+        public void EditingARowChangesItsFeed()
+        {
+            FormMain form = OpenFeedsPage("http://127.0.0.1:1/a.xml", "http://127.0.0.1:1/b.xml");
+            RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
+            EndEdit(grid, 1, false, "Sports", "  http://127.0.0.1:1/c.xml ");
+
+            ScheduleInfo edited = form.GetInstance().ScheduleList[1];
+            Assert.False(edited.Enabled);
+            Assert.Equal(2, edited.Channel.ID);
+            Assert.Equal("http://127.0.0.1:1/c.xml", edited.Url);
+            Assert.Equal("http://127.0.0.1:1/c.xml", grid.Rows[1].Cells[2].Value);
+            Assert.Equal("http://127.0.0.1:1/a.xml", form.GetInstance().ScheduleList[0].Url);
+
+            EndEdit(grid, 1, true, "No Such Channel", "http://127.0.0.1:1/c.xml");
+            Assert.Equal(2, edited.Channel.ID);
+
+            Program.Exit();
+            Assert.Equal("Sports", Saved("Test").ScheduleList[1].Channel.Name);
+        }
+
+        static void EndEdit(RadGridView grid, int row, bool enabled, string channel, string url)
+        {
+            grid.Rows[row].Cells[0].Value = enabled;
+            grid.Rows[row].Cells[1].Value = channel;
+            grid.Rows[row].Cells[2].Value = url;
+            grid.CurrentCell = grid.Rows[row].Cells[2];
+            grid.BeginEdit(false);
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void RemovingTheSelectedFeedAsksFirst()
+        {
+            FormMain form = OpenFeedsPage("http://127.0.0.1:1/a.xml", "http://127.0.0.1:1/b.xml");
+            RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
+            grid.CurrentCell = grid.Rows[0].Cells[2];
+            Assert.True(form.F<Control>("btnRemove").Enabled);
+
+            Assert.Equal(new[] { "Delete Selected URL. Are You Sure?" }, Answering(() => Click(form, "btnRemove"), Press("No")));
+            Assert.Equal(2, grid.Rows.Count);
+
+            Answering(() => Click(form, "btnRemove"), Press("Yes"));
+            Assert.Equal(new object[] { "http://127.0.0.1:1/b.xml" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+            Assert.Equal("http://127.0.0.1:1/b.xml", Saved("Test").ScheduleList.Single().Url);
+        }
+    }
+}
