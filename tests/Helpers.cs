@@ -216,6 +216,12 @@ namespace CalvaBex.Tests
             }
         }
 
+        protected static void Wait(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            Pump(() => watch.ElapsedMilliseconds >= milliseconds);
+        }
+
         /// <summary>
         /// Handles the next dialogs (message boxes and FormAddScheduleFeed) in turn while the
         /// action runs, and returns the text of each message box.
@@ -265,7 +271,7 @@ namespace CalvaBex.Tests
             return XmlHelper.Deserialize<List<MultiInstance>>(Globals.instancesFile).Single(i => i.InstanceName == name);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Globals.exit = true;
             foreach (Form form in forms)
