@@ -171,6 +171,7 @@ namespace CalvaBex
                     // If this assignment raises ValueChanged again, the nested call sees minute 5
                     // and does not reassign, so it cannot loop.
                     timeCheckTvListings.Value = new System.DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, value.Value.Hour, 5, 0);
+                    value = timeCheckTvListings.Value;
                 }
 
                 MyInstance.UpdateInterval = new TimeSpan(value.Value.Hour, value.Value.Minute, value.Value.Second);
