@@ -549,8 +549,8 @@ namespace CalvaBex
             // 
             // tabPageFeeds
             // 
-            this.tabPageFeeds.Controls.Add(this.panel1);
             this.tabPageFeeds.Controls.Add(this.btnAddTvListingFeed);
+            this.tabPageFeeds.Controls.Add(this.panel1);
             this.tabPageFeeds.ItemSize = new System.Drawing.SizeF(46F, 22F);
             this.tabPageFeeds.Location = new System.Drawing.Point(10, 25);
             this.tabPageFeeds.Name = "tabPageFeeds";

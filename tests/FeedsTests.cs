@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -60,7 +60,9 @@ namespace CalvaBex.Tests
         {
             FormMain form = OpenFeedsPage("http://127.0.0.1:1/a.xml", "http://127.0.0.1:1/b.xml");
             RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
-            EndEdit(grid, 1, false, "Sports", "  http://127.0.0.1:1/c.xml ");
+            grid.Rows[1].Cells[0].Value = false;
+            grid.Rows[1].Cells[2].Value = "  http://127.0.0.1:1/c.xml ";
+            Edit(grid, 1, 1, control => ((ComboBox)control).SelectedItem = "Sports");
 
             ScheduleInfo edited = form.GetInstance().ScheduleList[1];
             Assert.False(edited.Enabled);
@@ -69,20 +71,20 @@ namespace CalvaBex.Tests
             Assert.Equal("http://127.0.0.1:1/c.xml", grid.Rows[1].Cells[2].Value);
             Assert.Equal("http://127.0.0.1:1/a.xml", form.GetInstance().ScheduleList[0].Url);
 
-            EndEdit(grid, 1, true, "No Such Channel", "http://127.0.0.1:1/c.xml");
+            grid.Rows[1].Cells[1].Value = "No Such Channel";
+            Edit(grid, 1, 2, control => control.Text = "http://127.0.0.1:1/d.xml");
             Assert.Equal(2, edited.Channel.ID);
+            Assert.Equal("http://127.0.0.1:1/d.xml", edited.Url);
 
             Program.Exit();
             Assert.Equal("Sports", Saved("Test").ScheduleList[1].Channel.Name);
         }
 
-        static void EndEdit(RadGridView grid, int row, bool enabled, string channel, string url)
+        static void Edit(RadGridView grid, int row, int column, Action<Control> change)
         {
-            grid.Rows[row].Cells[0].Value = enabled;
-            grid.Rows[row].Cells[1].Value = channel;
-            grid.Rows[row].Cells[2].Value = url;
-            grid.CurrentCell = grid.Rows[row].Cells[2];
+            grid.CurrentCell = grid.Rows[row].Cells[column];
             grid.BeginEdit(false);
+            change(grid.EditingControl);
             grid.EndEdit();
         }
 

@@ -16,7 +16,10 @@ namespace BLSoft
 
         public static void Log(string message)
         {
-            Log(ErrorLogType.Error, message);
+            lock (locker)
+            {
+                File.AppendAllText(LogFile, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}{2}", DateTime.Now, message, Environment.NewLine));
+            }
         }
 
         public static void Log(string message, Exception ex)
@@ -26,10 +29,7 @@ namespace BLSoft
 
         public static void Log(ErrorLogType type, string message)
         {
-            lock (locker)
-            {
-                File.AppendAllText(LogFile, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}: {2}{3}", DateTime.Now, type, message, Environment.NewLine));
-            }
+            Log(type + ": " + message);
         }
     }
 
