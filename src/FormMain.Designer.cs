@@ -658,8 +658,8 @@ namespace CalvaBex
             this.AutoSize = true;
             this.BottomColor = System.Drawing.Color.Transparent;
             this.ClientSize = new System.Drawing.Size(657, 244);
-            this.Controls.Add(this.tabControl);
             this.Controls.Add(this.pictureBoxDBStatus);
+            this.Controls.Add(this.tabControl);
             this.Cursor = System.Windows.Forms.Cursors.Default;
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.249999F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
