@@ -10,6 +10,8 @@ namespace CalvaBex.Tests
         {
             FormMain good = Open(Db.Instance("Good"));
             Assert.Equal(Color.Green.ToArgb(), Status(good).ToArgb());
+            System.Windows.Forms.Control status = good.F<System.Windows.Forms.Control>("pictureBoxDBStatus");
+            Assert.Same(status, good.GetChildAtPoint(status.Location + new Size(8, 8)));
             Assert.True(good.F<System.Windows.Forms.Timer>("timerDatafeed").Enabled);
             Assert.True(good.F<System.Windows.Forms.Control>("buttonReadNow").Enabled);
 

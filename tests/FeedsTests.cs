@@ -36,6 +36,8 @@ namespace CalvaBex.Tests
         public void AddingAFeedNeedsAChannelAndAUrl()
         {
             FormMain form = OpenFeedsPage();
+            Control add = form.F<Control>("btnAddTvListingFeed");
+            Assert.Same(add, add.Parent.GetChildAtPoint(add.Location + new System.Drawing.Size(8, 8)));
             Form shown = null;
             Answering(() => Click(form, "btnAddTvListingFeed"),
                 Press("OK"),
