@@ -74,8 +74,9 @@ namespace CalvaBex.Tests
             NewsFeed[4] = Show("Talk", "Guest B", 1, 11);
             ReadNow(form);
             var after = Db.Rows("SELECT id, start FROM program_schedule ORDER BY start");
-            Assert.Equal(ids.Where(r => !r.Contains(At(1, 0).Substring(0, 10))), after.Where(r => !r.Contains(At(1, 0).Substring(0, 10))));
-            Assert.Empty(after.Intersect(ids.Where(r => r.Contains(At(1, 0).Substring(0, 10)))));
+            string changedDay = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+            Assert.Equal(ids.Where(r => !r.Contains(changedDay)), after.Where(r => !r.Contains(changedDay)));
+            Assert.Empty(after.Intersect(ids.Where(r => r.Contains(changedDay))));
             Assert.Contains("Talk Guest C|" + At(1, 11), Schedule(1));
             Assert.Equal(4L, Db.Count("program"));
             Assert.Equal(7L, Db.Count("program_episode"));
