@@ -32,5 +32,23 @@ namespace CalvaBex.Tests
             Assert.Equal("News 14", saved[0].ScheduleList.Single().Channel.Name);
             Assert.Empty(Application.OpenForms.OfType<FormMain>());
         }
+
+        [Fact]
+        public void NewInstanceOpensTheNextNumberAndExitSavesBoth()
+        {
+            XmlHelper.Serialize(new List<MultiInstance> { Db.Instance("Instance 1") }, instancesFile, true);
+            Program.OpenInstances();
+            using (Form main = Program.MainWindow())
+            {
+                main.Show();
+                main.Controls.OfType<Button>().Single(b => b.Text == "New Instance").PerformClick();
+            }
+            List<FormMain> windows = Application.OpenForms.OfType<FormMain>().ToList();
+            Assert.Equal(new[] { "Instance 1", "Instance 2" }, windows.Select(w => w.Text));
+            Pump(() => windows.All(w => !w.F<System.ComponentModel.BackgroundWorker>("bgWorkerLoading").IsBusy));
+
+            Program.Exit();
+            Assert.Equal(new[] { "Instance 1", "Instance 2" }, XmlHelper.Deserialize<List<MultiInstance>>(instancesFile).Select(i => i.InstanceName));
+        }
     }
 }
