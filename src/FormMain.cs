@@ -739,7 +739,7 @@ namespace CalvaBex
 
                 // Keyed by name for this source and hub. Empty names are skipped, and the first ID
                 // wins when a name repeats.
-                m_dbCommand.CommandText = "SELECT ID, name FROM program WHERE sourceID=@datasource AND hubID=@hubID";
+                m_dbCommand.CommandText = "SELECT ID, name FROM program WHERE sourceID=@datasource AND hubID<=>@hubID";
                 m_dbCommand.Parameters.Clear();
                 m_dbCommand.Parameters.AddWithValue("@datasource", dataSourceID);
                 m_dbCommand.Parameters.AddWithValue("@hubID", dbChannel.HubID);
@@ -1067,6 +1067,10 @@ namespace CalvaBex
 
                     DBDisconnect();
                 }
+                else
+                {
+                    m_errMsg = MyInstance.InstanceName + ": Could not connect to database.";
+                }
             }
             catch
             {
@@ -1256,7 +1260,9 @@ namespace CalvaBex
                 rowsToDelete.Add(selectedRow.Index);
             }
 
-            // Each index is removed from both the list and the grid so the two stay aligned.
+            // Each index is removed from both the list and the grid so the two stay aligned, the
+            // highest first so that no removal shifts an index still to come.
+            rowsToDelete.Sort((a, b) => b.CompareTo(a));
             foreach (int rowIndex in rowsToDelete)
             {
                 MyInstance.ScheduleList.RemoveAt(rowIndex);

@@ -93,17 +93,24 @@ namespace CalvaBex.Tests
         [Fact]
         public void RemovingTheSelectedFeedAsksFirst()
         {
-            FormMain form = OpenFeedsPage("http://127.0.0.1:1/a.xml", "http://127.0.0.1:1/b.xml");
+            FormMain form = OpenFeedsPage("http://127.0.0.1:1/a.xml", "http://127.0.0.1:1/b.xml", "http://127.0.0.1:1/c.xml");
             RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
             grid.CurrentCell = grid.Rows[0].Cells[2];
             Assert.True(form.F<Control>("btnRemove").Enabled);
 
             Assert.Equal(new[] { "Delete Selected URL. Are You Sure?" }, Answering(() => Click(form, "btnRemove"), Press("No")));
-            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(3, grid.Rows.Count);
 
             Answering(() => Click(form, "btnRemove"), Press("Yes"));
-            Assert.Equal(new object[] { "http://127.0.0.1:1/b.xml" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
-            Assert.Equal("http://127.0.0.1:1/b.xml", Saved("Test").ScheduleList.Single().Url);
+            Assert.Equal(new object[] { "http://127.0.0.1:1/b.xml", "http://127.0.0.1:1/c.xml" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+            Assert.Equal(2, Saved("Test").ScheduleList.Count);
+
+            // Two rows, the later one picked first, as a click and then a ctrl+click do.
+            grid.CurrentCell = grid.Rows[1].Cells[2];
+            grid.Rows[0].Selected = true;
+            Answering(() => Click(form, "btnRemove"), Press("Yes"));
+            Assert.Empty(grid.Rows);
+            Assert.Empty(Saved("Test").ScheduleList);
         }
     }
 }

@@ -101,6 +101,18 @@ namespace CalvaBex.Tests
             Assert.EndsWith("Test: Error Loading XML File from Url '" + web.Url + "page.html'", Text(form, "textBoxStatus"));
             Assert.Equal("Game Final|" + At(0, 14) + "|" + At(0, 16) + "||120", Schedule(3));
             Assert.Equal(1L, Db.Count("program_schedule"));
+
+            // A rewritten day of a channel without a hub finds its programs again.
+            long programs = Db.Count("program");
+            web.Pages["global.xml"] = WebServer.Rss(Show("Game", "Replay", 0, 14), Show("Recap", "Highlights", 0, 16));
+            ReadNow(form);
+            Assert.Equal("Game Replay|" + At(0, 14) + "|" + At(0, 16) + "||120", Schedule(3));
+            Assert.Equal(programs, Db.Count("program"));
+
+            form.GetInstance().MySQLPort = "1";
+            ReadNow(form);
+            Assert.EndsWith("Test: Could not connect to database.", Text(form, "textBoxStatus"));
+            Assert.Equal("Programs|Test: Could not connect to database.", Db.Rows("SELECT module, status FROM agent_status")[0]);
         }
 
         [Fact]
