@@ -10,17 +10,17 @@ namespace CalvaBex.Tests
         {
             FormMain good = Open(Db.Instance("Good"));
             Assert.Equal(Color.Green.ToArgb(), Status(good).ToArgb());
-            System.Windows.Forms.Control status = good.F<System.Windows.Forms.Control>("pictureBoxDBStatus");
+            System.Windows.Forms.Control status = good.Member<System.Windows.Forms.Control>("pictureBoxDBStatus");
             Assert.Same(status, good.GetChildAtPoint(status.Location + new Size(8, 8)));
-            Assert.True(good.F<System.Windows.Forms.Timer>("timerDatafeed").Enabled);
-            Assert.True(good.F<System.Windows.Forms.Control>("buttonReadNow").Enabled);
+            Assert.True(good.Member<System.Windows.Forms.Timer>("timerDatafeed").Enabled);
+            Assert.True(good.Member<System.Windows.Forms.Control>("buttonReadNow").Enabled);
 
             MultiInstance refused = Db.Instance("Refused");
             refused.MySQLPassword = "wrong";
             FormMain bad = Open(refused);
             Assert.Equal(Color.Red.ToArgb(), Status(bad).ToArgb());
-            Assert.False(bad.F<System.Windows.Forms.Timer>("timerDatafeed").Enabled);
-            Assert.False(bad.F<System.Windows.Forms.Control>("buttonReadNow").Enabled);
+            Assert.False(bad.Member<System.Windows.Forms.Timer>("timerDatafeed").Enabled);
+            Assert.False(bad.Member<System.Windows.Forms.Control>("buttonReadNow").Enabled);
         }
 
         [Fact]
@@ -31,12 +31,12 @@ namespace CalvaBex.Tests
             FormMain form = Open(instance);
             Assert.Equal(Color.Red.ToArgb(), Status(form).ToArgb());
 
-            form.F<System.Windows.Forms.TextBox>("textBoxMysqlPassword").Text = "reader";
+            form.Member<System.Windows.Forms.TextBox>("textBoxMysqlPassword").Text = "reader";
             Assert.Equal(new[] { "Successful connection to database." }, Answering(() => Click(form, "buttonTestDBConnect"), Press("OK")));
             Assert.Equal(Color.Green.ToArgb(), Status(form).ToArgb());
             Assert.Equal("reader", Saved("Test").MySQLPassword);
 
-            form.F<System.Windows.Forms.TextBox>("textBoxMysqlUserid").Text = "nobody";
+            form.Member<System.Windows.Forms.TextBox>("textBoxMysqlUserid").Text = "nobody";
             Assert.Equal(new[] { "Could not connect to database." }, Answering(() => Click(form, "buttonTestDBConnect"), Press("OK")));
             Assert.Equal(Color.Red.ToArgb(), Status(form).ToArgb());
             Assert.Equal("nobody", Saved("Test").MySQLUserid);
@@ -50,8 +50,8 @@ namespace CalvaBex.Tests
 
             Assert.Equal(1L, Db.Count("source", "name = 'Cable 14 Program Reader'"));
             int id = System.Convert.ToInt32(Db.Scalar("SELECT id FROM source"));
-            Assert.Equal(id, first.F<int>("dataSourceID"));
-            Assert.Equal(id, second.F<int>("dataSourceID"));
+            Assert.Equal(id, first.Member<int>("dataSourceID"));
+            Assert.Equal(id, second.Member<int>("dataSourceID"));
         }
 
         [Fact]

@@ -17,8 +17,8 @@ namespace CalvaBex.Tests
             foreach (string url in urls)
                 instance.ScheduleList.Add(new ScheduleInfo(true, News, url));
             FormMain form = Open(instance);
-            RadPageView pages = form.F<RadPageView>("tabControl");
-            pages.SelectedPage = form.F<RadPageViewPage>("tabPageFeeds");
+            RadPageView pages = form.Member<RadPageView>("tabControl");
+            pages.SelectedPage = form.Member<RadPageViewPage>("tabPageFeeds");
             return form;
         }
 
@@ -26,33 +26,33 @@ namespace CalvaBex.Tests
         public void OpeningTheFeedsPageListsTheActiveChannelsAndClosesItsConnection()
         {
             FormMain form = OpenFeedsPage();
-            var column = (GridViewComboBoxColumn)form.F<RadGridView>("radGridViewFeeds").Columns[1];
+            var column = (GridViewComboBoxColumn)form.Member<RadGridView>("radGridViewFeeds").Columns[1];
             Assert.Equal(new[] { "News 14", "Sports", "Global One" }, ((Channels)column.DataSource).Select(c => c.Name));
             Assert.Equal("Global", ((Channels)column.DataSource)[2].ContentGroup);
-            Assert.Equal(System.Data.ConnectionState.Closed, form.F<MySqlConnection>("m_dbConnGUI").State);
+            Assert.Equal(System.Data.ConnectionState.Closed, form.Member<MySqlConnection>("m_dbConnGUI").State);
         }
 
         [Fact]
         public void AddingAFeedNeedsAChannelAndAUrl()
         {
             FormMain form = OpenFeedsPage();
-            Control add = form.F<Control>("btnAddTvListingFeed");
+            Control add = form.Member<Control>("btnAddTvListingFeed");
             Assert.Same(add, add.Parent.GetChildAtPoint(add.Location + new System.Drawing.Size(8, 8)));
             Form shown = null;
             Answering(() => Click(form, "btnAddTvListingFeed"),
                 Press("OK"),
-                dialog => { shown = dialog; dialog.F<TextBox>("textBoxURL").Text = " http://127.0.0.1:1/sports.xml "; },
+                dialog => { shown = dialog; dialog.Member<TextBox>("textBoxURL").Text = " http://127.0.0.1:1/sports.xml "; },
                 Press("OK"),
-                dialog => { Assert.Same(shown, dialog); dialog.F<ComboBox>("comboBoxChannel").SelectedIndex = 1; },
+                dialog => { Assert.Same(shown, dialog); dialog.Member<ComboBox>("comboBoxChannel").SelectedIndex = 1; },
                 Press("OK"));
 
-            RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
+            RadGridView grid = form.Member<RadGridView>("radGridViewFeeds");
             Assert.Equal(new object[] { true, "Sports", "http://127.0.0.1:1/sports.xml" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             ScheduleInfo saved = Saved("Test").ScheduleList.Single();
             Assert.Equal(2, saved.Channel.ID);
             Assert.Equal("http://127.0.0.1:1/sports.xml", saved.Url);
 
-            Answering(() => Click(form, "btnAddTvListingFeed"), dialog => dialog.F<ComboBox>("comboBoxChannel").SelectedIndex = 0, Press("Cancel"));
+            Answering(() => Click(form, "btnAddTvListingFeed"), dialog => dialog.Member<ComboBox>("comboBoxChannel").SelectedIndex = 0, Press("Cancel"));
             Assert.Equal(1, grid.Rows.Count);
             Assert.Single(form.GetInstance().ScheduleList);
         }
@@ -61,7 +61,7 @@ namespace CalvaBex.Tests
         public void EditingARowChangesItsFeed()
         {
             FormMain form = OpenFeedsPage("http://127.0.0.1:1/a.xml", "http://127.0.0.1:1/b.xml");
-            RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
+            RadGridView grid = form.Member<RadGridView>("radGridViewFeeds");
             grid.Rows[1].Cells[0].Value = false;
             grid.Rows[1].Cells[2].Value = "  http://127.0.0.1:1/c.xml ";
             Edit(grid, 1, 1, control => ((ComboBox)control).SelectedItem = "Sports");
@@ -94,9 +94,9 @@ namespace CalvaBex.Tests
         public void RemovingTheSelectedFeedAsksFirst()
         {
             FormMain form = OpenFeedsPage("http://127.0.0.1:1/a.xml", "http://127.0.0.1:1/b.xml", "http://127.0.0.1:1/c.xml");
-            RadGridView grid = form.F<RadGridView>("radGridViewFeeds");
+            RadGridView grid = form.Member<RadGridView>("radGridViewFeeds");
             grid.CurrentCell = grid.Rows[0].Cells[2];
-            Assert.True(form.F<Control>("btnRemove").Enabled);
+            Assert.True(form.Member<Control>("btnRemove").Enabled);
 
             Assert.Equal(new[] { "Delete Selected URL. Are You Sure?" }, Answering(() => Click(form, "btnRemove"), Press("No")));
             Assert.Equal(3, grid.Rows.Count);

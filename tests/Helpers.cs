@@ -22,7 +22,7 @@ namespace CalvaBex.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        public static T F<T>(this object o, string name)
+        public static T Member<T>(this object o, string name)
         {
             FieldInfo field = o.GetType().GetField(name, Any);
             return (T)(field != null ? field.GetValue(o) : o.GetType().GetProperty(name, Any).GetValue(o));
@@ -173,7 +173,7 @@ namespace CalvaBex.Tests
             form.Settings(instance);
             form.Show();
             forms.Add(form);
-            Pump(() => !form.F<System.ComponentModel.BackgroundWorker>("bgWorkerLoading").IsBusy);
+            Pump(() => !form.Member<System.ComponentModel.BackgroundWorker>("bgWorkerLoading").IsBusy);
             return form;
         }
 
@@ -181,27 +181,27 @@ namespace CalvaBex.Tests
         protected static void ReadNow(FormMain form)
         {
             Click(form, "buttonReadNow");
-            Pump(() => !form.F<System.ComponentModel.BackgroundWorker>("bgWorkerDatafeed").IsBusy);
+            Pump(() => !form.Member<System.ComponentModel.BackgroundWorker>("bgWorkerDatafeed").IsBusy);
         }
 
         protected static void Click(FormMain form, string button)
         {
-            Control control = form.F<Control>(button), page = control;
+            Control control = form.Member<Control>(button), page = control;
             while (!(page is Telerik.WinControls.UI.RadPageViewPage))
                 page = page.Parent;
-            form.F<Telerik.WinControls.UI.RadPageView>("tabControl").SelectedPage = (Telerik.WinControls.UI.RadPageViewPage)page;
+            form.Member<Telerik.WinControls.UI.RadPageView>("tabControl").SelectedPage = (Telerik.WinControls.UI.RadPageViewPage)page;
             ((Button)control).PerformClick();
         }
 
         protected static string Text(FormMain form, string control)
         {
-            return form.F<Control>(control).Text;
+            return form.Member<Control>(control).Text;
         }
 
         /// <summary>Green for a working connection (image 0), red for a failed one (image 1).</summary>
         protected static Color Status(FormMain form)
         {
-            return ((Bitmap)form.F<PictureBox>("pictureBoxDBStatus").Image).GetPixel(8, 8);
+            return ((Bitmap)form.Member<PictureBox>("pictureBoxDBStatus").Image).GetPixel(8, 8);
         }
 
         protected static void Pump(Func<bool> done, int milliseconds = 30000)
@@ -237,7 +237,7 @@ namespace CalvaBex.Tests
                 if (dialog == null || next >= steps.Length)
                     return;
                 if (!(dialog is FormAddScheduleFeed))
-                    messages.Add(dialog.F<string>("msgbox_text"));
+                    messages.Add(dialog.Member<string>("msgbox_text"));
                 steps[next++](dialog);
             };
             timer.Start();

@@ -119,16 +119,16 @@ namespace CalvaBex.Tests
         public void TheCountdownStartsAReadAtZero()
         {
             FormMain form = Open(Instance(Feed(1, "news.xml", WebServer.Rss(NewsFeed))));
-            Assert.Equal(1000, form.F<Timer>("timerDatafeed").Interval);
-            int start = form.F<int>("clockSeconds");
+            Assert.Equal(1000, form.Member<Timer>("timerDatafeed").Interval);
+            int start = form.Member<int>("clockSeconds");
             Assert.InRange(start, 299, 301);
             Wait(3200);
-            Assert.InRange(form.F<int>("clockSeconds"), start - 4, start - 2);
+            Assert.InRange(form.Member<int>("clockSeconds"), start - 4, start - 2);
 
             form.Set("clockSeconds", 2);
             Pump(() => Db.Count("program_schedule") > 0);
             Pump(() => Text(form, "textBoxStatus").EndsWith("Feeds read successfully."));
-            Assert.InRange(form.F<int>("clockSeconds"), 297, 301);
+            Assert.InRange(form.Member<int>("clockSeconds"), 297, 301);
             Assert.Contains("Test: Feeds read successfully.", Log);
         }
 
@@ -137,20 +137,20 @@ namespace CalvaBex.Tests
         {
             FormMain form = Open(Instance());
             Click(form, "radButtonPlayPause");
-            Assert.False(form.F<Timer>("timerDatafeed").Enabled);
-            Assert.False(form.F<Control>("buttonReadNow").Enabled);
+            Assert.False(form.Member<Timer>("timerDatafeed").Enabled);
+            Assert.False(form.Member<Control>("buttonReadNow").Enabled);
             Assert.False(form.GetInstance().Enabled);
 
             Answering(() => Click(form, "buttonTestDBConnect"), Press("OK"));
-            Assert.False(form.F<Timer>("timerDatafeed").Enabled);
-            Assert.False(form.F<Control>("buttonReadNow").Enabled);
+            Assert.False(form.Member<Timer>("timerDatafeed").Enabled);
+            Assert.False(form.Member<Control>("buttonReadNow").Enabled);
             Assert.False(Saved("Test").Enabled);
 
             FormMain reopened = Open(Saved("Test"));
-            Assert.False(reopened.F<Timer>("timerDatafeed").Enabled);
-            Assert.False(reopened.F<Control>("buttonReadNow").Enabled);
+            Assert.False(reopened.Member<Timer>("timerDatafeed").Enabled);
+            Assert.False(reopened.Member<Control>("buttonReadNow").Enabled);
             Click(reopened, "radButtonPlayPause");
-            Assert.True(reopened.F<Timer>("timerDatafeed").Enabled);
+            Assert.True(reopened.Member<Timer>("timerDatafeed").Enabled);
             Assert.True(reopened.GetInstance().Enabled);
         }
 

@@ -21,7 +21,7 @@ namespace CalvaBex.Tests
             instance.MySQLServer = "";
             instance.DatabaseName = "";
             FormMain form = Open(instance);
-            TextBox flowUrl = form.F<TextBox>("textBoxFlowURL");
+            TextBox flowUrl = form.Member<TextBox>("textBoxFlowURL");
             Assert.Equal(new[] { "Please enter a Flow URL" }, Answering(() => Click(form, "radButtonGetDBInfo"), Press("OK")));
 
             web.Pages["partial.xml"] = Preferences("<preference name=\"DBLocation\">127.0.0.1</preference>");
@@ -45,19 +45,19 @@ namespace CalvaBex.Tests
         public void TheIntervalIsAtLeastFiveMinutesAndKept()
         {
             FormMain form = Open(Db.Instance());
-            RadDateTimePicker picker = form.F<RadDateTimePicker>("timeCheckTvListings");
+            RadDateTimePicker picker = form.Member<RadDateTimePicker>("timeCheckTvListings");
             picker.Value = DateTime.Today.AddMinutes(3);
             Assert.Equal(TimeSpan.FromMinutes(5), picker.Value.Value.TimeOfDay);
             Assert.Equal(TimeSpan.FromMinutes(5), form.GetInstance().UpdateInterval);
 
             picker.Value = DateTime.Today.AddMinutes(10);
-            Assert.InRange(form.F<int>("clockSeconds"), 599, 601);
+            Assert.InRange(form.Member<int>("clockSeconds"), 599, 601);
             Program.Exit();
 
             Globals.exit = false;
             FormMain reopened = Open(Saved("Test"));
-            Assert.Equal(TimeSpan.FromMinutes(10), reopened.F<RadDateTimePicker>("timeCheckTvListings").Value.Value.TimeOfDay);
-            Assert.InRange(reopened.F<int>("clockSeconds"), 599, 601);
+            Assert.Equal(TimeSpan.FromMinutes(10), reopened.Member<RadDateTimePicker>("timeCheckTvListings").Value.Value.TimeOfDay);
+            Assert.InRange(reopened.Member<int>("clockSeconds"), 599, 601);
         }
 
         [Fact]
@@ -68,13 +68,13 @@ namespace CalvaBex.Tests
             web.Pages["news.xml"] = WebServer.Rss(Tuple.Create("News", "Today", today.AddHours(10)), Tuple.Create("News", "Later", today.AddDays(2).AddHours(10)), Tuple.Create("Late", "Last", today.AddDays(2).AddHours(11)));
             instance.ScheduleList.Add(new ScheduleInfo(true, new Channel { ID = 1 }, web.Url + "news.xml"));
             FormMain form = Open(instance);
-            form.F<NumericUpDown>("udNumDays").Value = 2;
+            form.Member<NumericUpDown>("udNumDays").Value = 2;
             ReadNow(form);
             Assert.Equal(2L, Db.Count("program_schedule"));
             Program.Exit();
 
             Globals.exit = false;
-            Assert.Equal(2m, Open(Saved("Test")).F<NumericUpDown>("udNumDays").Value);
+            Assert.Equal(2m, Open(Saved("Test")).Member<NumericUpDown>("udNumDays").Value);
         }
 
         public override void Dispose()

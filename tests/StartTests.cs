@@ -21,7 +21,7 @@ namespace CalvaBex.Tests
             FormMain keptWindow = windows.Single(w => w.Text == "Kept");
             Assert.Equal("127.0.0.1", Text(keptWindow, "textBoxMysqlServer"));
             Assert.Equal("cable14_test", Text(keptWindow, "textBoxMysqlDatabase"));
-            RadGridView grid = keptWindow.F<RadGridView>("radGridViewFeeds");
+            RadGridView grid = keptWindow.Member<RadGridView>("radGridViewFeeds");
             Assert.Equal("http://127.0.0.1:1/news.xml", grid.Rows[0].Cells[2].Value);
 
             Answering(() => windows.Single(w => w.Text == "Dropped").Close(), Press("Yes"));
@@ -45,7 +45,7 @@ namespace CalvaBex.Tests
             }
             List<FormMain> windows = Application.OpenForms.OfType<FormMain>().ToList();
             Assert.Equal(new[] { "Instance 1", "Instance 2" }, windows.Select(w => w.Text));
-            Pump(() => windows.All(w => !w.F<System.ComponentModel.BackgroundWorker>("bgWorkerLoading").IsBusy));
+            Pump(() => windows.All(w => !w.Member<System.ComponentModel.BackgroundWorker>("bgWorkerLoading").IsBusy));
 
             Program.Exit();
             Assert.Equal(new[] { "Instance 1", "Instance 2" }, XmlHelper.Deserialize<List<MultiInstance>>(instancesFile).Select(i => i.InstanceName));
